@@ -1,4 +1,5 @@
 using System;
+using IniParser.Model;
 
 namespace IniParser
 {

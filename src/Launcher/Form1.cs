@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using wyDay.Controls; // wyUpdate components
 using System.Diagnostics;
 using IniParser;
+using IniData = IniParser.Model.IniData;
 using System.IO;
 
 
@@ -65,7 +66,7 @@ namespace Launcher
             updater.wyUpdateLocation = installDir + "\\wyUpdate.exe";
             // wyUpdate works from the game root, e.g. installDir "D:\Game\bin\win32" gives
             // -basedir:"D:\Game".
-            updater.wyUpdateCommandline = "-basedir:\"" + installDir.Replace("\\bin\\win32", "") + "\"";
+            updater.wyUpdateCommandline = "-basedir:\"" + Path.GetFullPath(Path.Combine(installDir, "..", "..")) + "\"";
             
             // A check runs only if the last one is at least 12 hours old; otherwise Play is
             // enabled at once and the manual check link is offered.
@@ -105,7 +106,7 @@ namespace Launcher
             if (System.IO.Directory.Exists("..\\..\\user"))
             {
                 // development user folder
-                userDir = installDir.Replace("\\bin\\win32", "\\user");
+                userDir = Path.GetFullPath(Path.Combine(installDir, "..", "..", "user"));
             }
             else
             {
@@ -247,7 +248,7 @@ namespace Launcher
             translation = new Translation();
 
             // For example "D:\Game\bin\win32" becomes "D:\Game\scripts\game\language.tmx".
-            translation.load( installDir.Replace("\\bin\\win32", "\\scripts\\game\\language.tmx"));
+            translation.load( Path.GetFullPath(Path.Combine(installDir, "..", "..", "scripts", "game", "language.tmx")));
 
             // set languages
             Dictionary<string, string>.KeyCollection languages = translation.getLanguages();
