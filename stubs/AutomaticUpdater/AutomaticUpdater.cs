@@ -39,7 +39,6 @@ namespace wyDay.Controls
         public AutomaticUpdater()
         {
             SetStyle(ControlStyles.SupportsTransparentBackColor, true);
-            Translation = new UpdaterTranslation();
         }
 
         public event EventHandler Cancelled, ReadyToBeInstalled, UpdateAvailable;
@@ -54,7 +53,7 @@ namespace wyDay.Controls
         public int WaitBeforeCheckSecs { get; set; }
         public string wyUpdateCommandline { get; set; }
         public string wyUpdateLocation { get; set; }
-        public UpdaterTranslation Translation { get; set; }
+        public UpdaterTranslation Translation { get; } = new UpdaterTranslation();
 
         /// <summary>
         /// When the last check got an answer; DateTime.MinValue before any.
