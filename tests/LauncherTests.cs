@@ -136,10 +136,13 @@ namespace Launcher.Tests
             Assert.Equal("Deutsch", Find<ComboBox>(form, "cbLanguage").Text);
             Assert.True(Find<CheckBox>(form, "checkOpenGL").Checked);
             Assert.True(Find<CheckBox>(form, "checkFullscreen").Checked);
+            Button play = Find<Button>(form, "btnPlay");
+            WaitFor(() => play.Enabled);
             form.Close();
             Assert.Equal("true", ReadConfig()["ogre"]["fullscreen"]);
 
-            // A language that the TMX lacks is not selected, so nothing here changes the settings.
+            // A language that the TMX lacks is not selected, so nothing here changes the settings;
+            // the check above was recent, so none runs now (its answer would translate into it).
             string unchanged = "[user]\nlanguage=FR-FR\n[ogre]\nfullscreen=false\nrender_system=Direct3D9 Rendering Subsystem\n";
             File.WriteAllText(Config, unchanged);
             form = Start();
