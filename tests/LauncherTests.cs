@@ -331,6 +331,24 @@ namespace Launcher.Tests
         {
             string farm = Path.Combine(Win32, "Farm.exe"), started = Path.Combine(Win32, "started.txt");
             File.Delete(started);
+            File.Delete(farm);
+            Form1 missing = Start();
+            WaitFor(() => Find<Button>(missing, "btnPlay").Enabled);
+            // Without the game a message box tells so, and is closed here.
+            List<Form> shown = new List<Form>();
+            using (System.Windows.Forms.Timer close = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                close.Tick += (sender, e) =>
+                {
+                    shown.AddRange(Application.OpenForms.Cast<Form>().Where(f => f != missing).ToArray());
+                    shown.ForEach(f => f.Close());
+                };
+                close.Start();
+                Find<Button>(missing, "btnPlay").PerformClick();
+            }
+            Assert.NotEmpty(shown);
+            Assert.True(missing.IsDisposed);
+
             File.WriteAllText(farm, "#!/bin/sh\necho \"$* $PWD\" > started.txt\n");
             ProcessStartInfo chmod = new ProcessStartInfo("chmod", "+x \"" + farm + "\"");
             chmod.UseShellExecute = false;

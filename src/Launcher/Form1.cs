@@ -416,7 +416,16 @@ namespace Launcher
             sol.StartInfo.RedirectStandardOutput = false;
             sol.StartInfo.RedirectStandardError = false;
 
-            bool solResult = sol.Start();
+            bool solResult;
+            try
+            {
+                solResult = sol.Start();
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+                // Thrown when Farm.exe is missing or can't be run.
+                solResult = false;
+            }
             if (!solResult)
             {
                 System.Windows.Forms.MessageBox.Show("Failed to locate or execute Farm.exe!");

@@ -34,6 +34,8 @@ namespace Launcher
         public void check(TwitterNewsReady tnr)
         {
             readyListener = tnr;
+            error = false;
+            text = "";
             backgroundWorker1.RunWorkerAsync();
         }
 
@@ -85,8 +87,10 @@ namespace Launcher
             {
                 string result = "";
 
-                WebClient client = new WebClient();
-                result = client.DownloadString("http://api.twitter.com/1/statuses/user_timeline.xml?user_id=128253259&trim_user=true&count=5");
+                using (WebClient client = new WebClient())
+                {
+                    result = client.DownloadString("http://api.twitter.com/1/statuses/user_timeline.xml?user_id=128253259&trim_user=true&count=5");
+                }
                 
                 parseTweets(result);
             }
