@@ -181,7 +181,7 @@ namespace Launcher
             {
                 // Substring match: any render_system value without the OpenGL name counts as
                 // Direct3D9.
-                opengl = (config["ogre"]["render_system"].Contains("OpenGL Rendering Subsystem")) ? true : false;
+                opengl = config["ogre"]["render_system"].Contains("OpenGL Rendering Subsystem");
             }
             else
             {
@@ -406,27 +406,27 @@ namespace Launcher
             }
 
             // Start Farm.exe
-            System.Diagnostics.Process sol = new System.Diagnostics.Process();
-            sol.StartInfo.FileName = "Farm.exe";
-            sol.StartInfo.Arguments = "game";
+            System.Diagnostics.Process game = new System.Diagnostics.Process();
+            game.StartInfo.FileName = "Farm.exe";
+            game.StartInfo.Arguments = "game";
             // Equal to installDir, set in getDirectories.
-            sol.StartInfo.WorkingDirectory = System.Environment.CurrentDirectory;
-            sol.StartInfo.UseShellExecute = false;
-            sol.StartInfo.CreateNoWindow = false;
-            sol.StartInfo.RedirectStandardOutput = false;
-            sol.StartInfo.RedirectStandardError = false;
+            game.StartInfo.WorkingDirectory = System.Environment.CurrentDirectory;
+            game.StartInfo.UseShellExecute = false;
+            game.StartInfo.CreateNoWindow = false;
+            game.StartInfo.RedirectStandardOutput = false;
+            game.StartInfo.RedirectStandardError = false;
 
-            bool solResult;
+            bool gameStarted;
             try
             {
-                solResult = sol.Start();
+                gameStarted = game.Start();
             }
             catch (System.ComponentModel.Win32Exception)
             {
                 // Thrown when Farm.exe is missing or can't be run.
-                solResult = false;
+                gameStarted = false;
             }
-            if (!solResult)
+            if (!gameStarted)
             {
                 System.Windows.Forms.MessageBox.Show("Failed to locate or execute Farm.exe!");
             }
