@@ -62,10 +62,10 @@ namespace Launcher
 
                     // Every child of a tu needs an xml:lang attribute. A repeated language within
                     // a unit, or a repeated tuid, makes Add throw.
-                    foreach (XmlNode node2 in node.ChildNodes)
+                    foreach (XmlNode variant in node.ChildNodes)
                     {
-                        String lang = node2.Attributes.GetNamedItem("xml:lang").Value;
-                        String trans = node2.InnerText;
+                        String lang = variant.Attributes.GetNamedItem("xml:lang").Value;
+                        String trans = variant.InnerText;
 
                         language.addItem(lang, trans);
                     }
@@ -89,9 +89,7 @@ namespace Launcher
         public Dictionary<string, string>.KeyCollection getLanguages()
         {
             // The languages offered are exactly those present on the "_language" unit.
-            Dictionary<string, string>.KeyCollection langs = languages["_language"].getItems();
-            
-            return langs;
+            return languages["_language"].getItems();
         }
         
     }
